@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.ComponentModel;
-using Popis_ValviVia.Helpers;
-using Popis_ValviVia.Repositories;
 
 namespace Popis_ValviVia.Forms
 {
@@ -30,7 +28,7 @@ namespace Popis_ValviVia.Forms
         {
             // The version number is divided by 10 and shown with one decimal, so a product version
             // of 23 appears as "2.3" in place of the "#" in the designer title.
-            Text = Text.Replace("#", (Program.GetProductVersion() / 10).ToString("N1"));
+            Text = Text.Replace("#", (((double)Program.GetProductVersion()) / 10).ToString("N1"));
 
             labelSn.Text += PopisRegistry.GetUredjajId();
 

@@ -1,4 +1,3 @@
-using Popis_ValviVia.Classes;
 
 namespace Popis_ValviVia.Forms
 {

@@ -3,7 +3,6 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using Popis_ValviVia.Classes;
 
 #endregion
 
@@ -27,7 +26,7 @@ namespace Popis_ValviVia.Forms
 
 		private void PopisOsForm_Load(object sender, EventArgs e)
 		{
-			Text = Text.Replace("#", (Program.GetProductVersion() / 10).ToString(format: "N1"));
+			Text = Text.Replace("#", (((double)Program.GetProductVersion()) / 10).ToString(format: "N1"));
 			labelSn.Text = "ID uređaja: " + PopisRegistry.GetUredjajId() + (Global.AdminMode ? " | [ADMIN]" : string.Empty);
 
 			labelLokacija.Text = _lokacijaSifraNaziv;
