@@ -13,14 +13,14 @@ namespace Popis_ValviVia
     public class SQLiteDb
     {
         /// <summary>
-        /// CodeBase gives the assembly's location, so the database sits in the program folder.
+        /// Location gives the assembly's path, so the database sits in the program folder.
         /// </summary>
-        private string FilePathDb = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\popis.valvivia.sqlite";
+        private string FilePathDb = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "popis.valvivia.sqlite");
         /// <summary>
         /// Must point to the same file as FilePathDb; the two paths are built separately and must
         /// be kept in step.
         /// </summary>
-        public string DbConn = $"Data Source={Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\popis.valvivia.sqlite"}";
+        public string DbConn = $"Data Source={Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "popis.valvivia.sqlite")}";
         public SQLiteDb()
         {
             ClearSQLiteCommandConnectionHelper.Initialize();
