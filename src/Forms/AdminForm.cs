@@ -98,7 +98,7 @@ namespace Popis_ValviVia.Forms
 		}
 		private void AdminForm_Load(object sender, EventArgs e)
 		{
-			this.Text = this.Text.Replace("#", (Program.GetProductVersion() / 10).ToString("N1"));
+			this.Text = this.Text.Replace("#", (((double)Program.GetProductVersion()) / 10).ToString("N1"));
 			this.labelSn.Text += PopisRegistry.GetUredjajId();
 			this.textBoxAdminLozinka.Focus();
 		}

@@ -150,7 +150,7 @@ namespace Popis_ValviVia.Forms
     {
       // Assumes GetProductVersion returns the version times ten; N1 keeps one decimal, so 12
       // becomes "1.2" (the separator follows the current culture).
-      this.Text = this.Text.Replace("#", (Program.GetProductVersion() / 10).ToString("N1"));
+      this.Text = this.Text.Replace("#", (((double)Program.GetProductVersion()) / 10).ToString("N1"));
 
       this.labelSn.Text += PopisRegistry.GetUredjajId();
 

@@ -76,7 +76,7 @@ namespace Popis_ValviVia.Forms
 
         private void PopisLokacijaForm_Load(object sender, EventArgs e)
         {
-            Text = Text.Replace("#", (Program.GetProductVersion() / 10).ToString("N1"));
+            Text = Text.Replace("#", (((double)Program.GetProductVersion()) / 10).ToString("N1"));
 
             // AdminMode() rebuilds this same label text right after this line.
             labelSn.Text = "ID uređaja: " + PopisRegistry.GetUredjajId() + (Global.AdminMode ? " | [ADMIN]" : string.Empty);
