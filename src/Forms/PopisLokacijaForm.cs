@@ -39,14 +39,14 @@ namespace Popis_ValviVia.Forms
         {
             // The last scanned location stays in this list even after it is processed. Take(100)
             // caps the list at 100 entries.
-            return Global.Lokacije.Lokacije.Where(l => l.Dodeljeno && (!l.Obradjeno || l.Id == Global.PodaciPopisa.PoslednjaSkeniranaLokacijaId)).Take(100);
+            return Global.Lokacije.Lokacije.Where(l => l.Dodeljeno && (!l.Obradjeno || l.Id == Global.PodaciPopisa.PoslednjaSkeniranaLokacijaId)).Take(100).ToList();
         }
 
         private IEnumerable<TerminalLokacije> PopisaneLokacije()
         {
             // The last scanned location also appears here while it is unprocessed, so it can be
             // listed on both tabs at once.
-            return Global.Lokacije.Lokacije.Where(l => l.Dodeljeno && (l.Obradjeno || l.Id == Global.PodaciPopisa.PoslednjaSkeniranaLokacijaId)).Take(100);
+            return Global.Lokacije.Lokacije.Where(l => l.Dodeljeno && (l.Obradjeno || l.Id == Global.PodaciPopisa.PoslednjaSkeniranaLokacijaId)).Take(100).ToList();
         }
 
         private void SetBindings()

@@ -165,13 +165,13 @@ namespace Popis_ValviVia.Forms
 					terminalPreostalaOsnovnaSredstvaBindingSource.DataSource = null;
 					// Only the first 100 uncounted assets by InvBrojNaziv are listed; the tab
 					// label shows the full count.
-					terminalPreostalaOsnovnaSredstvaBindingSource.DataSource = Global.OsnovnaSredstva.OsnovnaSredstva.Where(os => os.LokacijaId == _lokacijaId && string.IsNullOrEmpty(os.Skenirao)).OrderBy(os => os.InvBrojNaziv).Take(100);
+					terminalPreostalaOsnovnaSredstvaBindingSource.DataSource = Global.OsnovnaSredstva.OsnovnaSredstva.Where(os => os.LokacijaId == _lokacijaId && string.IsNullOrEmpty(os.Skenirao)).OrderBy(os => os.InvBrojNaziv).Take(100).ToList();
 					break;
 				case 2:
 					SnimiNapomenu(bezPitanja: false);
 					OcistiPretragu();
 					terminalPopisanaOsnovnaSredstvaBindingSource.DataSource = null;
-					terminalPopisanaOsnovnaSredstvaBindingSource.DataSource = Global.OsnovnaSredstva.OsnovnaSredstva.Where(os => os.LokacijaId == _lokacijaId && !string.IsNullOrEmpty(os.Skenirao)).OrderByDescending(os => os.SkenRb).Take(100);
+					terminalPopisanaOsnovnaSredstvaBindingSource.DataSource = Global.OsnovnaSredstva.OsnovnaSredstva.Where(os => os.LokacijaId == _lokacijaId && !string.IsNullOrEmpty(os.Skenirao)).OrderByDescending(os => os.SkenRb).Take(100).ToList();
 					break;
 			}
 
