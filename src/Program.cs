@@ -22,6 +22,18 @@ namespace Popis_ValviVia
         [MTAThread]
         static void Main()
         {
+            // Under Mono, Application.Exit() called from a dialog closes every window but leaves the
+            // process running; it ends once no window is left.
+            Application.Idle += (sender, e) =>
+            {
+                if (Application.OpenForms.Count == 0)
+                    Environment.Exit(0);
+            };
+            // An exception left by a screen's handler is shown as LoginForm shows it, and the
+            // program goes on.
+            Application.ThreadException += (sender, e) =>
+                MessageBox.Show(e.Exception.Message, "Greška", MessageBoxButtons.OK,
+                    e.Exception is ApplicationException ? MessageBoxIcon.Warning : MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
             // Opening the login form starts the message loop that runs the app.
             Application.Run(new LoginForm());
         }
