@@ -152,6 +152,7 @@ namespace Popis_ValviVia.Forms
         {
             var form = new PopisLokacijaForm();
             form.ShowDialog();
+            form.Dispose();
 
             EnableDisableControls();
         }

@@ -206,6 +206,7 @@ namespace Popis_ValviVia.Forms
     {
       PodesavanjaForm podesavanjaForm = new PodesavanjaForm();
       podesavanjaForm.ShowDialog();
+      podesavanjaForm.Dispose();
 
       // Settings may have filled or cleared required registry values, so the login button is
       // re-evaluated after the dialog closes.

@@ -104,6 +104,7 @@ namespace Popis_ValviVia.Forms
             {
                 var adminForm = new AdminForm();
                 adminForm.ShowDialog();
+                adminForm.Dispose();
             }
             else
             {
@@ -197,6 +198,7 @@ namespace Popis_ValviVia.Forms
                     // counting at the location is finished.
                     var popisOsNaLokacijiForm = new PopisOsForm(lokacija.Id, lokacija.SifraNaziv);
                     popisOsNaLokacijiForm.ShowDialog();
+                    popisOsNaLokacijiForm.Dispose();
 
                     // Skloni finisane lokacije sa liste "Preostalo"
                     terminalPreostaleLokacijeBindingSource.DataSource = null;
