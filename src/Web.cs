@@ -79,7 +79,8 @@ namespace Popis_ValviVia
 
                 if (ex.Response == null)
                 {
-                    throw new ApplicationException(ex.Message);
+                    // No answer at all: the screens tell this apart from a server's ApplicationException.
+                    throw;
                 }
 
                 var respErr = new ResponseError();
