@@ -54,6 +54,9 @@ namespace Popis_ValviVia.Forms
             this.textBoxFirma.Text = PopisRegistry.GetFirma();
 
             this.textBoxTerminalLozinka.Text = PopisRegistry.GetTerminalLozinkaDecrypted();
+
+            // Sets the initial state of "Snimi" before the user types anything.
+            MyKeyUp();
         }
 
         private void menuItemOdustani_Click(object sender, EventArgs e)
