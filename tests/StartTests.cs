@@ -1,8 +1,7 @@
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
-using System.Windows.Forms;
-using Popis_ValviVia;
+using Microsoft.Win32;
 using Popis_ValviVia.Forms;
 using Xunit;
 
@@ -13,37 +12,60 @@ namespace Popis_ValviVia.Tests
 {
     public class StartTests
     {
+        private static readonly string Baza = Path.Combine(Path.GetDirectoryName(typeof(Global).Assembly.Location), "popis.valvivia.sqlite");
+
         [Fact]
         public void LoginFormShowsVersionAndDeviceId()
         {
-            using (var form = new LoginForm())
+            using (var forma = new LoginForm())
             {
-                form.Show();
-                Assert.Equal("Prijava (v1.2) - Popis | ValviVia", form.Text);
+                forma.Show();
+                Assert.Equal("Prijava (v1.2) - Popis | ValviVia", forma.Text);
                 var id = PopisRegistry.GetUredjajId();
                 Assert.Equal(10, id.Length);
-                Assert.Equal("ID uređaja: " + id, form.Controls.Find("labelSn", true).Single().Text);
+                Assert.Equal("ID uređaja: " + id, Pomoc.Nadji<System.Windows.Forms.Label>(forma, "labelSn").Text);
             }
         }
 
         [Fact]
-        public void DatabaseBesideExeIsMadeAndEmptied()
+        public void DatabaseBesideExeIsWipedAtEndOfStocktake()
         {
-            var file = Path.Combine(Path.GetDirectoryName(typeof(Global).Assembly.Location), "popis.valvivia.sqlite");
-            Global.PodaciPopisa.SnimiPodatkePopisa(7, "admin");
-            Assert.True(File.Exists(file));
+            using (new Server())
+            {
+                Assert.True(File.Exists(Baza));
+                Global.Web.DobaviPodatkeWeb();
+                var os = Global.OsnovnaSredstva.OsnovnaSredstva.First();
+                os.Skenirao = "pera";
+                Global.OsnovnaSredstva.DodajPopisanoOsnovnoSredstvo(os);
+            }
 
             Global.ObrisiPrethodnePodatke();
 
+            Assert.Equal(0, Global.PodaciPopisa.PopisId);
+            Assert.Empty(Global.Lokacije.Lokacije);
+            Assert.Empty(Global.OsnovnaSredstva.OsnovnaSredstva);
             using (var conn = new SQLiteConnection(Global.SQLiteDb.DbConn))
             {
                 conn.Open();
-                foreach (var table in new[] { "podaci_popisa", "lokacije", "osnovnasredstva" })
+                foreach (var tabela in new[] { "podaci_popisa", "lokacije", "osnovnasredstva" })
                 {
-                    using (var cmd = new SQLiteCommand("SELECT COUNT(*) FROM " + table, conn))
+                    using (var cmd = new SQLiteCommand("SELECT COUNT(*) FROM " + tabela, conn))
                         Assert.Equal(0L, cmd.ExecuteScalar());
                 }
             }
+        }
+
+        [Fact]
+        public void FactoryResetLeavesNoKeyAndNoDatabase()
+        {
+            PopisRegistry.GetUredjajId();
+            Global.ObrisiPrethodnePodatke();
+
+            PopisRegistry.DeleteRegistryKeys();
+            Global.SQLiteDb.KillDb();
+
+            Assert.Null(Registry.LocalMachine.OpenSubKey(@"SOFTWARE\TalnoTor"));
+            Assert.False(File.Exists(Baza));
         }
     }
 }
