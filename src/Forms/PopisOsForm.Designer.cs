@@ -1,4 +1,3 @@
-
 namespace Popis_ValviVia.Forms
 {
 	partial class PopisOsForm
