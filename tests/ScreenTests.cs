@@ -95,7 +95,7 @@ namespace Popis_ValviVia.Tests
                     sifra.Text = "L02";
                     Assert.Equal(new[] { "Zaključavanje lokacije", "Konačna potvrda", "O. S. (v1.2) - Popis | ValviVia" },
                         Odgovori(DialogResult.Yes, () => Podigni(sifra, "KeyUp", new KeyEventArgs(Keys.Enter))));
-                    Assert.Equal("Popisano (2)", Nadji<TabPage>(forma, "tabPagePopisane").Text);
+                    Assert.Equal(("Preostalo (1)", "Popisano (2)"), (Nadji<TabPage>(forma, "tabPagePreostale").Text, Nadji<TabPage>(forma, "tabPagePopisane").Text));
                 }
                 Assert.Equal(2, new PodaciPopisaOs().PoslednjaSkeniranaLokacijaId);
                 Assert.True(new LokacijeOs().Lokacije.Single(l => l.Sifra == "L01").Obradjeno);
