@@ -27,6 +27,9 @@ namespace Popis_ValviVia.Tests
                 var slovo = new KeyPressEventArgs('a');
                 Podigni(polja[1], "KeyPress", slovo);
                 Assert.True(slovo.Handled);
+                var brisanje = new KeyPressEventArgs('\b');
+                Podigni(polja[1], "KeyPress", brisanje);
+                Assert.False(brisanje.Handled);
 
                 polja[0].Text = "drugi.lan";
                 forma.Menu.MenuItems[0].PerformClick();

@@ -94,14 +94,14 @@ namespace Popis_ValviVia.Forms
         private void textBoxPort_KeyPress(object sender, KeyPressEventArgs e)
         {
             char ch = Convert.ToChar(e.KeyChar);
-            if (!Char.IsDigit(ch))
+            if (!Char.IsDigit(ch) && !Char.IsControl(ch))
                 e.Handled = true;
         }
 
         private void MyKeyPress(object sender, KeyPressEventArgs e)
         {
             char ch = Convert.ToChar(e.KeyChar);
-            if (!Char.IsDigit(ch))
+            if (!Char.IsDigit(ch) && !Char.IsControl(ch))
                 e.Handled = true;
         }
 
