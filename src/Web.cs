@@ -89,10 +89,17 @@ namespace Popis_ValviVia
                 {
                     var streamReader = new StreamReader(stream, System.Text.Encoding.UTF8);
                     var value = streamReader.ReadToEnd();
-                    respErr = JsonConvert.DeserializeObject<ResponseError>(value);
+                    try
+                    {
+                        respErr = JsonConvert.DeserializeObject<ResponseError>(value);
+                    }
+                    catch (JsonException)
+                    {
+                        // Not the server's JSON error: the status line below is shown instead.
+                    }
                 }
 
-                throw new ApplicationException(respErr.ResponseStatus.Message);
+                throw new ApplicationException(respErr?.ResponseStatus?.Message ?? ex.Message);
             }
             catch (Exception)
             {
@@ -103,6 +110,7 @@ namespace Popis_ValviVia
 
         public Global.WebResponseStatus DobaviPodatkeWeb()
         {
+            RefreshDataFromRegistry();
             var req = new PosaljiPodatkeTerminaluRequest
             {
                 Firma = _firma,
@@ -143,6 +151,7 @@ namespace Popis_ValviVia
 
         public void PosaljiPodatkePopisa()
         {
+            RefreshDataFromRegistry();
             var req = new ObradiPodatkeTerminalaRequest
             {
                 Firma = _firma,
