@@ -220,8 +220,8 @@ namespace Popis_ValviVia.Forms
                 case 0:
                     OcistiSearchBox();
 
-                    terminalPopisaneLokacijeBindingSource.DataSource = null;
-                    terminalPopisaneLokacijeBindingSource.DataSource = PreostaleLokacije();
+                    terminalPreostaleLokacijeBindingSource.DataSource = null;
+                    terminalPreostaleLokacijeBindingSource.DataSource = PreostaleLokacije();
                     break;
                 // Popisano
                 case 1:
