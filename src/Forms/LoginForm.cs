@@ -189,6 +189,7 @@ namespace Popis_ValviVia.Forms
 
         GlavnaForm glavna = new GlavnaForm();
         glavna.ShowDialog();
+        glavna.Dispose();
       }
       catch (ApplicationException ex)
       {
