@@ -43,7 +43,7 @@ namespace Popis_ValviVia
                             PopisId = Convert.ToInt32(sqLiteDataReader[0]);
                             AdminLozinka = sqLiteDataReader[1].ToString();
                             DatumVreme = sqLiteDataReader[2].ToString();
-                            // Convert.ToInt32 turns a NULL column into 0, so a session with no
+                            // The column is NOT NULL with a default of 0, so a session with no
                             // scanned location reads as 0.
                             PoslednjaSkeniranaLokacijaId = Convert.ToInt32(sqLiteDataReader[3]);
                         }
