@@ -9,7 +9,7 @@ namespace Popis_ValviVia.Forms
 	{
 		private IContainer components;
 		private MainMenu mainMenu;
-		private MenuItem menuItem1;
+		private MenuItem menuItemOk;
 		private MenuItem menuItemOdustani;
 		private TextBox textBoxAdminLozinka;
 		private Label labelAdminPword;
@@ -25,18 +25,18 @@ namespace Popis_ValviVia.Forms
 		private void InitializeComponent()
 		{
 			this.mainMenu = new MainMenu();
-			this.menuItem1 = new MenuItem();
+			this.menuItemOk = new MenuItem();
 			this.menuItemOdustani = new MenuItem();
 			this.textBoxAdminLozinka = new TextBox();
 			this.labelAdminPword = new Label();
 			this.labelSn = new Label();
 			base.SuspendLayout();
-			this.mainMenu.MenuItems.Add(this.menuItem1);
+			this.mainMenu.MenuItems.Add(this.menuItemOk);
 			this.mainMenu.MenuItems.Add(this.menuItemOdustani);
-			this.menuItem1.Text = "OK";
-			this.menuItem1.Click += new EventHandler(this.menuItem1_Click);
+			this.menuItemOk.Text = "OK";
+			this.menuItemOk.Click += new EventHandler(this.menuItemOk_Click);
 			this.menuItemOdustani.Text = "ODUSTANI";
-			this.menuItemOdustani.Click += new EventHandler(this.menuItem2_Click);
+			this.menuItemOdustani.Click += new EventHandler(this.menuItemOdustani_Click);
 			this.textBoxAdminLozinka.AcceptsTab = true;
 			this.textBoxAdminLozinka.Dock = DockStyle.Top;
 			this.textBoxAdminLozinka.Location = new Point(0, 54);
@@ -78,7 +78,7 @@ namespace Popis_ValviVia.Forms
 		{
 			this.InitializeComponent();
 		}
-		private void menuItem1_Click(object sender, EventArgs e)
+		private void menuItemOk_Click(object sender, EventArgs e)
 		{
 			// Overwrites AdminMode on every OK, so a wrong password also switches off admin mode
 			// left on earlier. The comparison is exact and case-sensitive.
@@ -91,7 +91,7 @@ namespace Popis_ValviVia.Forms
 			}
 			this.Close();
 		}
-		private void menuItem2_Click(object sender, EventArgs e)
+		private void menuItemOdustani_Click(object sender, EventArgs e)
 		{
 			// Cancel leaves AdminMode unchanged.
 			this.Close();
