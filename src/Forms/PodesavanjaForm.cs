@@ -25,7 +25,7 @@ namespace Popis_ValviVia.Forms
         private Label labelSpacer1;
         private TextBox textBoxTerminalLozinka;
         private Label labelTerminalPword;
-        private Button button1;
+        private Button buttonObrisiPodesavanja;
 
         #endregion
 
@@ -105,7 +105,7 @@ namespace Popis_ValviVia.Forms
                 e.Handled = true;
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void buttonObrisiPodesavanja_Click(object sender, EventArgs e)
         {
             if (MessageBox.Show("Vratiti podešavanja na fabričke vrednosti?", "UPOZORENJE", 
                     MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
@@ -150,7 +150,7 @@ namespace Popis_ValviVia.Forms
             this.labelSpacer1 = new Label();
             this.textBoxTerminalLozinka = new TextBox();
             this.labelTerminalPword = new Label();
-            this.button1 = new Button();
+            this.buttonObrisiPodesavanja = new Button();
             this.SuspendLayout();
             // 
             // mainMenu
@@ -265,15 +265,15 @@ namespace Popis_ValviVia.Forms
             this.labelTerminalPword.Size = new Size(240, 20);
             this.labelTerminalPword.Text = "Lozinka za terminal:";
             // 
-            // button1
+            // buttonObrisiPodesavanja
             // 
-            this.button1.Dock = DockStyle.Bottom;
-            this.button1.Location = new Point(0, 243);
-            this.button1.Name = "button1";
-            this.button1.Size = new Size(240, 25);
-            this.button1.TabIndex = 10;
-            this.button1.Text = "!! Obriši podešavanja !!";
-            this.button1.Click += new EventHandler(this.button1_Click);
+            this.buttonObrisiPodesavanja.Dock = DockStyle.Bottom;
+            this.buttonObrisiPodesavanja.Location = new Point(0, 243);
+            this.buttonObrisiPodesavanja.Name = "buttonObrisiPodesavanja";
+            this.buttonObrisiPodesavanja.Size = new Size(240, 25);
+            this.buttonObrisiPodesavanja.TabIndex = 10;
+            this.buttonObrisiPodesavanja.Text = "!! Obriši podešavanja !!";
+            this.buttonObrisiPodesavanja.Click += new EventHandler(this.buttonObrisiPodesavanja_Click);
             // 
             // PodesavanjaForm
             // 
@@ -283,7 +283,7 @@ namespace Popis_ValviVia.Forms
             this.BackColor = Color.FromArgb(1, 115, 129);
             this.ClientSize = new Size(240, 268);
             this.ControlBox = false;
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.buttonObrisiPodesavanja);
             this.Controls.Add(this.textBoxTerminalLozinka);
             this.Controls.Add(this.labelTerminalPword);
             this.Controls.Add(this.textBoxFirma);
