@@ -32,17 +32,17 @@ namespace Popis_ValviVia.Forms
 			labelLokacija.Text = _lokacijaSifraNaziv;
 			OcistiPretragu();
 			SetTabLabels();
-			textBoxOs.KeyDown += TextBoxOsKeyUp;
+			textBoxOs.KeyDown += TextBoxOsKeyDown;
 			textBoxNapomena.KeyUp += NapomenaKeyUp;
 			buttonSnimiNapomenu.Enabled = false;
 		}
 
 		/// <summary>
-		/// Subscribed to KeyDown despite the name. Enter first saves the asset already shown
+		/// Enter first saves the asset already shown
 		/// (keeping its note), then looks up the typed number, which is saved at once by
 		/// PretragaOs.
 		/// </summary>
-		private void TextBoxOsKeyUp(object sender, KeyEventArgs e)
+		private void TextBoxOsKeyDown(object sender, KeyEventArgs e)
 		{
 			if (e.KeyCode == Keys.Enter)
 			{
