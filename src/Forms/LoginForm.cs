@@ -155,7 +155,7 @@ namespace Popis_ValviVia.Forms
       this.labelSn.Text += PopisRegistry.GetUredjajId();
 
       // Sets the initial button state before the user types anything.
-      MyKeyUp();
+      EnableDisableControls();
       this.textBoxKorisnik.Focus();
     }
 
@@ -166,10 +166,10 @@ namespace Popis_ValviVia.Forms
 
     private void editKeyUp(object sender, KeyEventArgs e)
     {
-      MyKeyUp();
+      EnableDisableControls();
     }
 
-    private void MyKeyUp()
+    private void EnableDisableControls()
     {
       // Re-reads the registry on every key release, so settings changed elsewhere take effect
       // without reopening the form; a blank or whitespace-only user name keeps login disabled.
@@ -211,7 +211,7 @@ namespace Popis_ValviVia.Forms
 
       // Settings may have filled or cleared required registry values, so the login button is
       // re-evaluated after the dialog closes.
-      MyKeyUp();
+      EnableDisableControls();
     }
 
     private void menuItemIzlaz_Click(object sender, EventArgs e)

@@ -56,7 +56,7 @@ namespace Popis_ValviVia.Forms
             this.textBoxTerminalLozinka.Text = PopisRegistry.GetTerminalLozinkaDecrypted();
 
             // Sets the initial state of "Snimi" before the user types anything.
-            MyKeyUp();
+            EnableDisableControls();
         }
 
         private void menuItemOdustani_Click(object sender, EventArgs e)
@@ -79,10 +79,10 @@ namespace Popis_ValviVia.Forms
 
         private void editKeyUp(object sender, KeyEventArgs e)
         {
-            MyKeyUp();
+            EnableDisableControls();
         }
 
-        private void MyKeyUp()
+        private void EnableDisableControls()
         {
             menuItemSnimi.Enabled =
                 !string.IsNullOrEmpty(textBoxServer.Text) &&
