@@ -160,7 +160,7 @@ namespace Popis_ValviVia
                 PopisId = Global.PodaciPopisa.PopisId,
                 OsnovnaSredstva = Global.OsnovnaSredstva.UcitajOsnovnaSredstvaZaSlanje()
             };
-            var resp = Post<ObradiPodatkeTerminalaRequest, ObradiPodatkeTerminalaResponse>("/terminal/obradjeniPodaci", req);
+            Post<ObradiPodatkeTerminalaRequest, ObradiPodatkeTerminalaResponse>("/terminal/obradjeniPodaci", req);
 
             Cursor.Current = Cursors.WaitCursor;
             Global.OsnovnaSredstva.PostaviPoslataOsnovnaSredstva();

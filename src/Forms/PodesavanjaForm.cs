@@ -93,14 +93,14 @@ namespace Popis_ValviVia.Forms
 
         private void textBoxPort_KeyPress(object sender, KeyPressEventArgs e)
         {
-            char ch = Convert.ToChar(e.KeyChar);
+            char ch = e.KeyChar;
             if (!Char.IsDigit(ch) && !Char.IsControl(ch))
                 e.Handled = true;
         }
 
         private void MyKeyPress(object sender, KeyPressEventArgs e)
         {
-            char ch = Convert.ToChar(e.KeyChar);
+            char ch = e.KeyChar;
             if (!Char.IsDigit(ch) && !Char.IsControl(ch))
                 e.Handled = true;
         }

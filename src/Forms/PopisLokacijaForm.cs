@@ -160,7 +160,7 @@ namespace Popis_ValviVia.Forms
                     && Global.PodaciPopisa.PoslednjaSkeniranaLokacijaId != 0;
 
                 // Ukoliko je blokada i ukoliko nismo u :adminMode: traži se potvrda završetka prethodne lokacije
-                if (!Global.AdminMode &&  blokadaPopisa.Equals(true))
+                if (!Global.AdminMode && blokadaPopisa)
                 {
                     // Both prompts default to No (Button2), so a stray Enter from the scanner
                     // cannot lock the previous location.
