@@ -36,8 +36,6 @@ namespace Popis_ValviVia
 
                 Cursor.Current = Cursors.WaitCursor;
 
-                RefreshDataFromRegistry();
-
                 var urlFull = _baseUrl + url;
                 var web = (HttpWebRequest)WebRequest.Create(urlFull);
 
