@@ -34,7 +34,6 @@ namespace Popis_ValviVia.Forms
             InitializeComponent();
             textBoxServer.KeyUp += new KeyEventHandler(editKeyUp);
             textBoxPort.KeyUp += new KeyEventHandler(editKeyUp);
-            textBoxPort.KeyPress += new KeyPressEventHandler(MyKeyPress);
             textBoxFirma.KeyUp += new KeyEventHandler(editKeyUp);
             textBoxTerminalLozinka.KeyUp += new KeyEventHandler(editKeyUp);
         }
@@ -92,13 +91,6 @@ namespace Popis_ValviVia.Forms
         }
 
         private void textBoxPort_KeyPress(object sender, KeyPressEventArgs e)
-        {
-            char ch = e.KeyChar;
-            if (!Char.IsDigit(ch) && !Char.IsControl(ch))
-                e.Handled = true;
-        }
-
-        private void MyKeyPress(object sender, KeyPressEventArgs e)
         {
             char ch = e.KeyChar;
             if (!Char.IsDigit(ch) && !Char.IsControl(ch))
